@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ItemsCheckedDemo
+{
+    public partial class App : Application
+    {
+    }
+}
